@@ -102,6 +102,7 @@ namespace ATV31InformationTopologyPanel
             // 
             // dataGridViewStructure
             // 
+            this.dataGridViewStructure.AllowUserToAddRows = false;
             this.dataGridViewStructure.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
             this.dataGridViewStructure.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
             this.dataGridViewStructure.BackgroundColor = System.Drawing.Color.White;
