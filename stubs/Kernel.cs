@@ -79,6 +79,19 @@ namespace KernelInterfaces.Architecture
         {
             return (T)GetElement(path);
         }
+
+        /// <summary>
+        /// Port of the parameter model named by "element path|attribute path", null when there is none
+        /// </summary>
+        /// <param name="path">element path|attribute path</param>
+        /// <param name="attributePath">the attribute path within that model</param>
+        internal ParameterManagerPort GetParameterPort(string path, out string attributePath)
+        {
+            int separator = path.IndexOf('|');
+            attributePath = path.Substring(separator + 1);
+            ParametersManagerBrick brick = separator < 0 ? null : GetElement(path.Substring(0, separator)) as ParametersManagerBrick;
+            return brick == null ? null : brick.parameterManagerPort;
+        }
     }
 }
 
@@ -132,14 +145,14 @@ namespace ArchitectureLayer.Architecture
         /// <param name="value">new value</param>
         public void SetAttributeValue(string path, string value)
         {
-            int separator = path.IndexOf('|');
-            ParametersManagerBrick brick = separator < 0 ? null : m_ElementsProvider.GetElement(path.Substring(0, separator)) as ParametersManagerBrick;
-            if (brick == null)
+            string attributePath;
+            ParameterManagerPort port = m_ElementsProvider.GetParameterPort(path, out attributePath);
+            if (port == null)
             {
                 throw new ArgumentException("No parameter model at " + path);
             }
 
-            brick.parameterManagerPort.SetAttributeValue(this, path.Substring(separator + 1), value);
+            port.SetAttributeValue(this, attributePath, value);
         }
         #endregion
 

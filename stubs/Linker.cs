@@ -41,14 +41,14 @@ namespace GUILibraryInterfaces.FunctionalPanel
         /// <param name="path">element path|attribute path</param>
         public void RegisterLink(object objectId, string path)
         {
-            int separator = path.IndexOf('|');
-            if (m_Kernel == null || separator < 0)
+            if (m_Kernel == null)
             {
                 return;
             }
 
-            ParametersManagerBrick brick = m_Kernel.ElementsProvider.GetElement(path.Substring(0, separator)) as ParametersManagerBrick;
-            ParameterAttribute attribute = brick == null ? null : brick.parameterManagerPort.GetAttribute(path.Substring(separator + 1)) as ParameterAttribute;
+            string attributePath;
+            ParameterManagerPort port = m_Kernel.ElementsProvider.GetParameterPort(path, out attributePath);
+            ParameterAttribute attribute = port == null ? null : port.GetAttribute(attributePath) as ParameterAttribute;
             if (attribute == null)
             {
                 return;

@@ -86,14 +86,19 @@ namespace ATV31InformationTopologyPanel.Tests
             return (string)panel.Controls.OfType<DataGridView>().Single().Rows[row].Cells["ColumnSerialNumber"].Value;
         }
 
+        private static SystemDeviceBrick SystemDevice(Kernel kernel)
+        {
+            return kernel.ElementsProvider.GetElement<SystemDeviceBrick>("ATV31#SystemDeviceModule#SystemDeviceModule.DD.SystemDevice");
+        }
+
         private static string ExtraData(Kernel kernel, string path)
         {
-            return kernel.ElementsProvider.GetElement<SystemDeviceBrick>("ATV31#SystemDeviceModule#SystemDeviceModule.DD.SystemDevice").ExtraDataParametersManager.GetAttribute(path.Substring(path.IndexOf('|') + 1)).AsString();
+            return SystemDevice(kernel).ExtraDataParametersManager.GetAttribute(path.Substring(path.IndexOf('|') + 1)).AsString();
         }
 
         private static IList<string> FunctionCalls(Kernel kernel)
         {
-            return kernel.ElementsProvider.GetElement<SystemDeviceBrick>("ATV31#SystemDeviceModule#SystemDeviceModule.DD.SystemDevice").functionManager.Calls;
+            return SystemDevice(kernel).functionManager.Calls;
         }
         #endregion
 
