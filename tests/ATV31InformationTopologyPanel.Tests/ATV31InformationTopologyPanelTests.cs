@@ -47,7 +47,8 @@ namespace ATV31InformationTopologyPanel.Tests
         /// <summary>
         /// A kernel with an ATV312 of firmware V5.1IE54 loaded; each identification value is its attribute name
         /// </summary>
-        private static Kernel CreateKernel(UserLevel userLevel)
+        /// <param name="versionsToDisplay">value of the versions to display in the extra data, no such attributes when null</param>
+        private static Kernel CreateKernel(UserLevel userLevel, string versionsToDisplay = "")
         {
             Kernel kernel = new Kernel("ATV31", userLevel);
             kernel.SetAttributeValue(ATV31_CURRENT, "{}");
@@ -67,9 +68,12 @@ namespace ATV31InformationTopologyPanel.Tests
                 kernel.SetAttributeValue(Temp(drive, "Internal Card 2 Info.Version_Display"), "POW");
             }
             kernel.SetAttributeValue(TOPOLOGY + "CFG#System_Temp|CFG#DriveAtv312_Temp|CFG#Atv312OB_Temp|PRM#Atv312OB_Identification|ATB#Atv312OB_Name", "Atv312OB_Name");
-            kernel.SetAttributeValue(FIRMWARE_EXTRA, "");
-            kernel.SetAttributeValue(CTL_EXTRA, "");
-            kernel.SetAttributeValue(POW_EXTRA, "");
+            if (versionsToDisplay != null)
+            {
+                kernel.SetAttributeValue(FIRMWARE_EXTRA, versionsToDisplay);
+                kernel.SetAttributeValue(CTL_EXTRA, versionsToDisplay);
+                kernel.SetAttributeValue(POW_EXTRA, versionsToDisplay);
+            }
             return kernel;
         }
 
@@ -93,7 +97,7 @@ namespace ATV31InformationTopologyPanel.Tests
 
         private static string ExtraData(Kernel kernel, string path)
         {
-            return SystemDevice(kernel).ExtraDataParametersManager.GetAttribute(path.Substring(path.IndexOf('|') + 1)).AsString();
+            return SystemDevice(kernel).ExtraDataParametersManager.GetAttribute(path.Substring(path.IndexOf('|') + 1))?.AsString() ?? string.Empty;
         }
 
         private static IList<string> FunctionCalls(Kernel kernel)
@@ -172,13 +176,11 @@ namespace ATV31InformationTopologyPanel.Tests
         [InlineData("V5.1IE54", "", "V5.1IE54", "CTL", "POW")]
         [InlineData("", "", "V5.1IE50", "CTL", "POW")]
         [InlineData("V5.1IE54", "V5.2IE55", "V5.2IE55", "V5.2IE55", "V5.2IE55")]
+        [InlineData("V5.1IE54", null, "", "", "")]
         public void EmptyVersionsToDisplayAreFilledFromTheDrive(string firmwareToDisplay, string extraData, string firmware, string controlBoard, string powerBoard)
         {
-            Kernel kernel = CreateKernel(UserLevel.Expert);
+            Kernel kernel = CreateKernel(UserLevel.Expert, extraData);
             kernel.SetAttributeValue(Temp("DriveAtv312", "FirmWareVersionToDisplay"), firmwareToDisplay);
-            kernel.SetAttributeValue(FIRMWARE_EXTRA, extraData);
-            kernel.SetAttributeValue(CTL_EXTRA, extraData);
-            kernel.SetAttributeValue(POW_EXTRA, extraData);
             using (TopologyPanel panel = Open(kernel))
             {
                 Assert.Equal(new[] { firmware, controlBoard, powerBoard }, new[] { ExtraData(kernel, FIRMWARE_EXTRA), ExtraData(kernel, CTL_EXTRA), ExtraData(kernel, POW_EXTRA) });

@@ -148,6 +148,10 @@ namespace ATV31InformationTopologyPanel
                     m_Drive = DRIVE_ATV312;
                 }
             }
+            else
+            {
+                m_Drive = DRIVE_ATV31;
+            }
 
             ParametersManager.Valorizations.Attributes.IAttribute isStandardModeAttr = systemBrick.GetModel("Topology").GetConfiguration("System_Current").GetSubConfiguration(m_Drive + "_Current").GetParameter(m_Drive+"_Identification").GetAttribute(m_Drive+"_IsStandardMode");
             ParametersManager.Valorizations.Attributes.IAttribute isStandardModeNewAttr = systemBrick.GetModel("Topology").GetConfiguration("System_New").GetSubConfiguration(m_Drive + "_New").GetParameter(m_Drive + "_Identification").GetAttribute(m_Drive + "_IsStandardMode");
@@ -355,7 +359,7 @@ namespace ATV31InformationTopologyPanel
                     powerBoardVersion = attrPowerBoardVersion.AsString();
                 }
 
-                if (softwareVersion == string.Empty)
+                if (softwareVersion == string.Empty && attrFirmwareVersion != null)
                 {
                     ParametersManager.Valorizations.Attributes.IAttribute attrFirmwereValue;
                     if (m_Drive == DRIVE_ATV312)
@@ -393,7 +397,7 @@ namespace ATV31InformationTopologyPanel
                     }
                 }
 
-                if (controlBoardVersion == string.Empty)
+                if (controlBoardVersion == string.Empty && attrCtControlBoardVersion != null)
                 {
                     ParametersManager.Valorizations.Attributes.IAttribute attrControlCardVer;
                     if (m_Drive == DRIVE_ATV312)
@@ -411,7 +415,7 @@ namespace ATV31InformationTopologyPanel
                     }
                 }
 
-                if (powerBoardVersion == string.Empty)
+                if (powerBoardVersion == string.Empty && attrPowerBoardVersion != null)
                 {
                     ParametersManager.Valorizations.Attributes.IAttribute attrPowerBoradVer = null;
                     if (m_Drive == DRIVE_ATV312)
@@ -431,21 +435,21 @@ namespace ATV31InformationTopologyPanel
                 // Device
                 if(m_Drive == DRIVE_ATV312)
                 {
-                    if (attrFirmwareVersion.AsString() == "V5.1IE50" ||
-                        attrFirmwareVersion.AsString() == "V5.1IE52" ||
-                        attrFirmwareVersion.AsString() == "V5.1IE53")
+                    if (attrFirmwareVersion?.AsString() == "V5.1IE50" ||
+                        attrFirmwareVersion?.AsString() == "V5.1IE52" ||
+                        attrFirmwareVersion?.AsString() == "V5.1IE53")
                     {
                         Linker.RegisterLink(dataGridViewStructure.Rows[0].Cells[1], string.Format(REFERENCE_SELECTED_ITEM_PATH, m_Drive));
                         Linker.RegisterLink(labelReferenceValue, string.Format(REFERENCE_SELECTED_ITEM_PATH, m_Drive));
                     }
-                    else if (attrFirmwareVersion.AsString() == "V5.1IE54" ||
-                             attrFirmwareVersion.AsString() == "V5.1IE56" ||
-                             attrFirmwareVersion.AsString() == "V5.1IE57")
+                    else if (attrFirmwareVersion?.AsString() == "V5.1IE54" ||
+                             attrFirmwareVersion?.AsString() == "V5.1IE56" ||
+                             attrFirmwareVersion?.AsString() == "V5.1IE57")
                     {
                         Linker.RegisterLink(dataGridViewStructure.Rows[0].Cells[1], string.Format(REFERENCE_51IE54_SELECTED_ITEM_PATH, m_Drive));
                         Linker.RegisterLink(labelReferenceValue, string.Format(REFERENCE_51IE54_SELECTED_ITEM_PATH, m_Drive));
                     }
-                    else if (attrFirmwareVersion.AsString() == "V5.2IE55")
+                    else if (attrFirmwareVersion?.AsString() == "V5.2IE55")
                     {
                         Linker.RegisterLink(dataGridViewStructure.Rows[0].Cells[1], string.Format(REFERENCE_52IE55_SELECTED_ITEM_PATH, m_Drive));
                         Linker.RegisterLink(labelReferenceValue, string.Format(REFERENCE_52IE55_SELECTED_ITEM_PATH, m_Drive));
