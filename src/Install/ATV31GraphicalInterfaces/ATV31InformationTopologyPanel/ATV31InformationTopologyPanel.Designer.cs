@@ -39,7 +39,7 @@ namespace ATV31InformationTopologyPanel
             this.labelSupplyVoltage = new System.Windows.Forms.Label();
             this.labelStructure = new System.Windows.Forms.Label();
             this.dataGridViewStructure = new System.Windows.Forms.DataGridView();
-            this.label1 = new System.Windows.Forms.Label();
+            this.labelHardwareType = new System.Windows.Forms.Label();
             this.labelHardwareTypeValue = new System.Windows.Forms.Label();
             this.labelZoneValue = new System.Windows.Forms.Label();
             this.labelZone = new System.Windows.Forms.Label();
@@ -146,13 +146,13 @@ namespace ATV31InformationTopologyPanel
             dataGridViewCellStyle3.SelectionForeColor = System.Drawing.Color.Black;
             this.dataGridViewStructure.RowsDefaultCellStyle = dataGridViewCellStyle3;
             // 
-            // label1
+            // labelHardwareType
             // 
-            resources.ApplyResources(this.label1, "label1");
-            this.label1.BackColor = System.Drawing.Color.Transparent;
-            this.label1.ForeColor = System.Drawing.Color.Black;
-            this.label1.MinimumSize = new System.Drawing.Size(138, 20);
-            this.label1.Name = "label1";
+            resources.ApplyResources(this.labelHardwareType, "labelHardwareType");
+            this.labelHardwareType.BackColor = System.Drawing.Color.Transparent;
+            this.labelHardwareType.ForeColor = System.Drawing.Color.Black;
+            this.labelHardwareType.MinimumSize = new System.Drawing.Size(138, 20);
+            this.labelHardwareType.Name = "labelHardwareType";
             // 
             // labelHardwareTypeValue
             // 
@@ -263,7 +263,7 @@ namespace ATV31InformationTopologyPanel
             this.Controls.Add(this.labelZoneValue);
             this.Controls.Add(this.labelZone);
             this.Controls.Add(this.labelHardwareTypeValue);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.labelHardwareType);
             this.Controls.Add(this.labelStructure);
             this.Controls.Add(this.labelNominalPowerValue);
             this.Controls.Add(this.labelNominalPower);
@@ -297,7 +297,7 @@ namespace ATV31InformationTopologyPanel
         private System.Windows.Forms.Label labelSupplyVoltage;
         private System.Windows.Forms.Label labelStructure;
         private System.Windows.Forms.DataGridView dataGridViewStructure;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label labelHardwareType;
         private System.Windows.Forms.Label labelHardwareTypeValue;
         private System.Windows.Forms.Label labelZoneValue;
         private System.Windows.Forms.Label labelZone;
