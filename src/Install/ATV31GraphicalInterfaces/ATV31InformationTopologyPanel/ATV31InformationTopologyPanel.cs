@@ -192,10 +192,10 @@ namespace ATV31InformationTopologyPanel
         /// <summary>
         /// This Function Used to check And Update StandardMode Tabs and Operatetab as per user leve
         /// </summary>
-        private void CheckAndUpdateAsPerTheUserLevel(DD.SysDev.Architecture.DeviceBrick deviceBrick, ParametersManager.Valorizations.Attributes.IAttribute isStandardModeNewAttr)
+        private void CheckAndUpdateAsPerTheUserLevel(DD.SysDev.Architecture.DeviceBrick deviceBrick, ParametersManager.Valorizations.Attributes.IAttribute isStandardModeAttr)
         {
             // Check User level if anything changing
-            bool isStandardMode = isStandardModeNewAttr.AsString().Equals("YES", StringComparison.OrdinalIgnoreCase);
+            bool isStandardMode = isStandardModeAttr.AsString().Equals("YES", StringComparison.OrdinalIgnoreCase);
             if (kernel.UserLevel == UserLevel.Basic)
             {
                 if (!isStandardMode)
