@@ -341,7 +341,7 @@ namespace ATV31InformationTopologyPanel
 
                 DD.SysDev.Architecture.SystemDeviceBrick system = kernel.ElementsProvider.GetElement<DD.SysDev.Architecture.SystemDeviceBrick>(kernel.DomainId + "#SystemDeviceModule#SystemDeviceModule.DD.SystemDevice");
                 ParametersManager.Valorizations.Attributes.IAttribute attrFirmwareVersion = system.ExtraDataParametersManager.GetAttribute(FIRMWARE_VERSION_TO_BE_DISPLAY_ATB);
-                ParametersManager.Valorizations.Attributes.IAttribute attrCtControlBoardVersion = system.ExtraDataParametersManager.GetAttribute(CTL_FIRMWARE_VER_TO_DISPLAY);
+                ParametersManager.Valorizations.Attributes.IAttribute attrControlBoardVersion = system.ExtraDataParametersManager.GetAttribute(CTL_FIRMWARE_VER_TO_DISPLAY);
                 ParametersManager.Valorizations.Attributes.IAttribute attrPowerBoardVersion = system.ExtraDataParametersManager.GetAttribute(POW_BOARD_FIRMWARE_VER_TO_DISPLAY);
 
                 if(attrFirmwareVersion != null)
@@ -349,9 +349,9 @@ namespace ATV31InformationTopologyPanel
                     softwareVersion = attrFirmwareVersion.AsString();
                 }
 
-                if(attrCtControlBoardVersion != null)
+                if(attrControlBoardVersion != null)
                 {
-                    controlBoardVersion = attrCtControlBoardVersion.AsString();
+                    controlBoardVersion = attrControlBoardVersion.AsString();
                 }
 
                 if(attrPowerBoardVersion != null)
@@ -361,43 +361,43 @@ namespace ATV31InformationTopologyPanel
 
                 if (softwareVersion == string.Empty && attrFirmwareVersion != null)
                 {
-                    ParametersManager.Valorizations.Attributes.IAttribute attrFirmwereValue;
+                    ParametersManager.Valorizations.Attributes.IAttribute attrFirmwareValue;
                     if (m_Drive == DRIVE_ATV312)
                     {
-                        attrFirmwereValue = system.parametersManager.GetAttribute(ATV_312_FIRMWARE_VERSION);
+                        attrFirmwareValue = system.parametersManager.GetAttribute(ATV_312_FIRMWARE_VERSION);
                     }
                     else
                     {
-                        attrFirmwereValue = system.parametersManager.GetAttribute(ATV_31_FIRMWARE_VERSION);
+                        attrFirmwareValue = system.parametersManager.GetAttribute(ATV_31_FIRMWARE_VERSION);
                     }
 
-                    if (attrFirmwereValue != null)
+                    if (attrFirmwareValue != null)
                     {
-                        if (attrFirmwereValue.AsString() != string.Empty)
+                        if (attrFirmwareValue.AsString() != string.Empty)
                         {
-                            attrFirmwareVersion.ChangeFrom(this, attrFirmwereValue.AsString());
+                            attrFirmwareVersion.ChangeFrom(this, attrFirmwareValue.AsString());
                         }
                         else
                         {
                             // add value from FIRMWARE_VER_SEL_ITEM_PATH
                             if (m_Drive == DRIVE_ATV312)
                             {
-                                attrFirmwereValue = system.parametersManager.GetAttribute(FIRMWARE_VER_SEL_ITEM_PATH);
+                                attrFirmwareValue = system.parametersManager.GetAttribute(FIRMWARE_VER_SEL_ITEM_PATH);
                             }
                             else
                             {
-                                attrFirmwereValue = system.parametersManager.GetAttribute(FIRMWARE_VER_SEL_ITEM_PATH_31);
+                                attrFirmwareValue = system.parametersManager.GetAttribute(FIRMWARE_VER_SEL_ITEM_PATH_31);
                             }
 
-                            if (attrFirmwereValue != null)
+                            if (attrFirmwareValue != null)
                             {
-                                attrFirmwareVersion.ChangeFrom(this, attrFirmwereValue.AsString());
+                                attrFirmwareVersion.ChangeFrom(this, attrFirmwareValue.AsString());
                             }
                         }
                     }
                 }
 
-                if (controlBoardVersion == string.Empty && attrCtControlBoardVersion != null)
+                if (controlBoardVersion == string.Empty && attrControlBoardVersion != null)
                 {
                     ParametersManager.Valorizations.Attributes.IAttribute attrControlCardVer;
                     if (m_Drive == DRIVE_ATV312)
@@ -411,25 +411,25 @@ namespace ATV31InformationTopologyPanel
 
                     if (attrControlCardVer != null)
                     {
-                        attrCtControlBoardVersion.ChangeFrom(this, attrControlCardVer.AsString());
+                        attrControlBoardVersion.ChangeFrom(this, attrControlCardVer.AsString());
                     }
                 }
 
                 if (powerBoardVersion == string.Empty && attrPowerBoardVersion != null)
                 {
-                    ParametersManager.Valorizations.Attributes.IAttribute attrPowerBoradVer = null;
+                    ParametersManager.Valorizations.Attributes.IAttribute attrPowerCardVer = null;
                     if (m_Drive == DRIVE_ATV312)
                     {
-                        attrPowerBoradVer = system.parametersManager.GetAttribute(ATV_312_POW_FIRMWARE_VERSION);
+                        attrPowerCardVer = system.parametersManager.GetAttribute(ATV_312_POW_FIRMWARE_VERSION);
                     }
                     else
                     {
-                        attrPowerBoradVer = system.parametersManager.GetAttribute(ATV_31_POW_FIRMWARE_VERSION);
+                        attrPowerCardVer = system.parametersManager.GetAttribute(ATV_31_POW_FIRMWARE_VERSION);
                     }
 
-                    if (attrPowerBoradVer != null)
+                    if (attrPowerCardVer != null)
                     {
-                        attrPowerBoardVersion.ChangeFrom(this, attrPowerBoradVer.AsString());
+                        attrPowerBoardVersion.ChangeFrom(this, attrPowerCardVer.AsString());
                     }
                 }
                 // Device
